@@ -5,6 +5,7 @@ using UnityEngine.Advertisements;
 using GoogleMobileAds.Api;
 using GoogleMobileAds.Common;
 using AudienceNetwork;
+using StartApp;
 public class AdsManager : MonoBehaviour
 {
 
@@ -63,6 +64,16 @@ public class AdsManager : MonoBehaviour
         {
             _instance = this;
             DontDestroyOnLoad(this);
+
+            // The app's one rewarded video, kept with the first instance.
+            rewardBasedVideo = RewardBasedVideoAd.Instance;
+            rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
+            rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
+            rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
+            rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
+            rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
+            rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+            rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
 
         }
         else
@@ -488,8 +499,7 @@ public class AdsManager : MonoBehaviour
     {
         string adUnitId = AdmobrewardBasedVideoId;
 
-        // Requires rewardBasedVideo to be assigned before the call, because this method does not
-        // create it.
+        // rewardBasedVideo is the SDK's one instance, set with its handlers in Awake.
         rewardBasedVideo.LoadAd(CreateAdRequest(), adUnitId);
         
     }
@@ -584,56 +594,75 @@ public class AdsManager : MonoBehaviour
     //startapp codes
     public void InitStartAppInterstitial(string app_id)
     {
-
+        StartAppAds.Init(app_id);
+        StartAppAds.LoadInterstitial();
     }
 
     public void InitStartAppRewardedVideo()
     {
+        StartAppAds.LoadRewardedVideo();
     }
     public void ShowStartAppInterstitial()
     {
-
+        // The next interstitial is loaded as soon as one is shown.
+        if (StartAppAds.IsInterstitialReady())
+        {
+            StartAppAds.ShowInterstitial();
+            StartAppAds.LoadInterstitial();
+        }
     }
     public void ShowStartAppSplash()
     {
-
+        StartAppAds.ShowSplash();
     }
     public void ShowStartAppRewardedVideo()
     {
-        
+        if (StartAppAds.IsRewardedVideoReady())
+        {
+            StartAppAds.ShowRewardedVideo();
+            InitStartAppRewardedVideo();
+        }
     }
 
     //startapp banner show
     public void ShowStartAppStandardBannerAtTop()
     {
+        StartAppAds.AddBanner(BannerStyle.Standard, BannerPosition.Top);
     }
 
     public void ShowStartAppThreedBannerAtTop()
     {
+        StartAppAds.AddBanner(BannerStyle.ThreeD, BannerPosition.Top);
     }
 
     public void ShowStartAppAutomaticBannerAtTop()
     {
+        StartAppAds.AddBanner(BannerStyle.Automatic, BannerPosition.Top);
     }
 
     public void ShowStartAppStandardBannerAtBottom()
     {
+        StartAppAds.AddBanner(BannerStyle.Standard, BannerPosition.Bottom);
     }
 
     public void ShowStartAppThreedBannerAtBottom()
     {
+        StartAppAds.AddBanner(BannerStyle.ThreeD, BannerPosition.Bottom);
     }
 
     public void ShowStartAppAutomaticBannerAtBottom()
     {
+        StartAppAds.AddBanner(BannerStyle.Automatic, BannerPosition.Bottom);
     }
 
     public void HideStartAppBannerAtTop()
     {
+        StartAppAds.RemoveBanner(BannerPosition.Top);
     }
 
     public void HideStartAppBannerAtBottom()
     {
+        StartAppAds.RemoveBanner(BannerPosition.Bottom);
     }
 
 
