@@ -689,12 +689,12 @@ public class AdsManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Unity Ads rewarded placement first. AppLovin is used only when Unity Ads is not ready, and
-    /// AppLovin itself shows only if its video is ready.
+    /// Unity Ads rewarded placement first. AppLovin is used only when that placement is not ready,
+    /// and AppLovin itself shows only if its video is ready.
     /// </summary>
     public void ShowUnityAndApplovinRewardedVideo()
     {
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady(zoneId))
         {
             ShowOptions options = new ShowOptions();
             options.resultCallback = HandleShowResult;
@@ -787,12 +787,16 @@ public class AdsManager : MonoBehaviour
         // A new Facebook interstitial object is created for each load. isLoaded refers to
         // whichever object was created last.
         interstitialAd = new AudienceNetwork.InterstitialAd(FacebookInterstitialId);
+        AudienceNetwork.InterstitialAd requested = interstitialAd;
         interstitialAd.Register(gameObject);
         AdSettings.AddTestDevice("96948C20DC6C9BD37F12739DADF822A47E71C679");
         // Set delegates to get notified on changes or when the user interacts with the ad.
         interstitialAd.InterstitialAdDidLoad = (delegate ()
         {
-            isLoaded = true;
+            if (requested == interstitialAd)
+            {
+                isLoaded = true;
+            }
         });
         interstitialAd.InterstitialAdDidFailWithError = (delegate (string error)
         {

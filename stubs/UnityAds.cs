@@ -1,7 +1,9 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements), an ad service that can't be had here: only
-// the members AdsManager calls. An ad is ready from the frame after an Initialize with a non-empty
-// game id; a shown ad is closed by the player on the next frame, and the next one is ready a frame later.
+// the members AdsManager calls. Every placement is ready from the frame after an Initialize with a
+// non-empty game id; a shown ad is closed by the player on the next frame, and its placement is ready
+// again a frame later while the other placements stay ready.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
@@ -16,6 +18,7 @@ namespace UnityEngine.Advertisements
     {
         static string gameId;
         static bool ready;
+        static HashSet<string> reloading;
 
         public static bool isInitialized { get; private set; }
 
@@ -35,19 +38,21 @@ namespace UnityEngine.Advertisements
             });
         }
 
-        public static bool IsReady() => ready;
+        public static bool IsReady() => IsReady("video");
+
+        public static bool IsReady(string placementId) => ready && reloading?.Contains(placementId) != true;
 
         public static void Show() => Show("video", null);
 
         public static void Show(string placementId, ShowOptions options)
         {
-            if (!ready) return;
-            ready = false;
+            if (!IsReady(placementId)) return;
+            (reloading ??= new HashSet<string>()).Add(placementId);
             Console.WriteLine("Unity Ads " + placementId + " ad shown for game " + gameId);
             Engine.NextFrame(() =>
             {
                 options?.resultCallback?.Invoke(ShowResult.Finished);
-                ReadyNext();
+                Engine.NextFrame(() => reloading.Remove(placementId));
             });
         }
     }

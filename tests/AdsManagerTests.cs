@@ -251,6 +251,10 @@ public class OtherNetworkTests : AdsTest
         Frame();
         ads.ShowUnityAndApplovinRewardedVideo();
         Assert.Contains("Unity Ads rewardedVideo ad shown", Printed());
+
+        // The default placement stays ready while the rewarded one reloads.
+        ads.ShowUnityAndApplovinRewardedVideo();
+        Assert.Contains("AppLovin rewarded video shown", Printed());
     }
 
     [Fact]
