@@ -20,17 +20,14 @@ namespace UnityEngine.Advertisements
         static bool ready;
         static HashSet<string> reloading;
 
+        static HashSet<string> Reloading => reloading ??= new HashSet<string>();
+
         public static bool isInitialized { get; private set; }
 
         public static void Initialize(string gameId)
         {
             Advertisement.gameId = gameId;
             isInitialized = true;
-            ReadyNext();
-        }
-
-        static void ReadyNext()
-        {
             Engine.NextFrame(() =>
             {
                 ready = !string.IsNullOrEmpty(gameId);
@@ -40,19 +37,19 @@ namespace UnityEngine.Advertisements
 
         public static bool IsReady() => IsReady("video");
 
-        public static bool IsReady(string placementId) => ready && reloading?.Contains(placementId) != true;
+        public static bool IsReady(string placementId) => ready && !Reloading.Contains(placementId);
 
         public static void Show() => Show("video", null);
 
         public static void Show(string placementId, ShowOptions options)
         {
             if (!IsReady(placementId)) return;
-            (reloading ??= new HashSet<string>()).Add(placementId);
+            Reloading.Add(placementId);
             Console.WriteLine("Unity Ads " + placementId + " ad shown for game " + gameId);
             Engine.NextFrame(() =>
             {
                 options?.resultCallback?.Invoke(ShowResult.Finished);
-                Engine.NextFrame(() => reloading.Remove(placementId));
+                Engine.NextFrame(() => Reloading.Remove(placementId));
             });
         }
     }
