@@ -34,8 +34,8 @@ public class AdsManager : MonoBehaviour
     public static string FacebookBannerId;
     BannerView bannerViewTopLeft;
     BannerView bannerViewTopRight;
-    BannerView bannerViewLeft;
-    BannerView bannerViewRight;
+    BannerView bannerViewBottomLeft;
+    BannerView bannerViewBottomRight;
     private static AdsManager _instance;
     GoogleMobileAds.Api.InterstitialAd interstitial;
     NativeExpressAdView nativeExpressAdViewAtBottomLeft;
@@ -110,28 +110,28 @@ public class AdsManager : MonoBehaviour
 
         // The previous view is destroyed before it is replaced. Otherwise the old native view
         // would stay on screen with no reference left to hide it.
-        if (bannerViewLeft != null)
+        if (bannerViewBottomLeft != null)
         {
-            bannerViewLeft.Destroy();
+            bannerViewBottomLeft.Destroy();
         }
 
         // The bottom positions use MediumRectangle and the top positions use the standard Banner
         // size.
-        bannerViewLeft = new BannerView(adUnitId, GoogleMobileAds.Api.AdSize.MediumRectangle, AdPosition.BottomLeft);
+        bannerViewBottomLeft = new BannerView(adUnitId, GoogleMobileAds.Api.AdSize.MediumRectangle, AdPosition.BottomLeft);
 
         // Called when an ad request has successfully loaded.
-        bannerViewLeft.OnAdLoaded += HandleAdLoaded;
+        bannerViewBottomLeft.OnAdLoaded += HandleAdLoaded;
         // Called when an ad request failed to load.
-        bannerViewLeft.OnAdFailedToLoad += HandleAdFailedToLoad;
+        bannerViewBottomLeft.OnAdFailedToLoad += HandleAdFailedToLoad;
         // Called when an ad is clicked.
-        bannerViewLeft.OnAdOpening += HandleAdOpened;
+        bannerViewBottomLeft.OnAdOpening += HandleAdOpened;
         // Called when the user returned from the app after an ad click.
-        bannerViewLeft.OnAdClosed += HandleAdClosed;
+        bannerViewBottomLeft.OnAdClosed += HandleAdClosed;
         // Called when the ad click caused the user to leave the application.
-        bannerViewLeft.OnAdLeavingApplication += HandleAdLeftApplication;
+        bannerViewBottomLeft.OnAdLeavingApplication += HandleAdLeftApplication;
 
         // Load a banner ad.
-        bannerViewLeft.LoadAd(CreateAdRequest());
+        bannerViewBottomLeft.LoadAd(CreateAdRequest());
     }
     /// <summary>
     /// Releases the Facebook native ad objects when this manager is destroyed.
@@ -153,26 +153,26 @@ public class AdsManager : MonoBehaviour
     {
         string adUnitId = AdmobBannerIdBottmRight;
 
-        if (bannerViewRight != null)
+        if (bannerViewBottomRight != null)
         {
-            bannerViewRight.Destroy();
+            bannerViewBottomRight.Destroy();
         }
 
-        bannerViewRight = new BannerView(adUnitId, GoogleMobileAds.Api.AdSize.MediumRectangle, AdPosition.BottomRight);
+        bannerViewBottomRight = new BannerView(adUnitId, GoogleMobileAds.Api.AdSize.MediumRectangle, AdPosition.BottomRight);
 
         // Called when an ad request has successfully loaded.
-        bannerViewRight.OnAdLoaded += HandleAdLoaded;
+        bannerViewBottomRight.OnAdLoaded += HandleAdLoaded;
         // Called when an ad request failed to load.
-        bannerViewRight.OnAdFailedToLoad += HandleAdFailedToLoad;
+        bannerViewBottomRight.OnAdFailedToLoad += HandleAdFailedToLoad;
         // Called when an ad is clicked.
-        bannerViewRight.OnAdOpening += HandleAdOpened;
+        bannerViewBottomRight.OnAdOpening += HandleAdOpened;
         // Called when the user returned from the app after an ad click.
-        bannerViewRight.OnAdClosed += HandleAdClosed;
+        bannerViewBottomRight.OnAdClosed += HandleAdClosed;
         // Called when the ad click caused the user to leave the application.
-        bannerViewRight.OnAdLeavingApplication += HandleAdLeftApplication;
+        bannerViewBottomRight.OnAdLeavingApplication += HandleAdLeftApplication;
 
         // Load a banner ad.
-        bannerViewRight.LoadAd(CreateAdRequest());
+        bannerViewBottomRight.LoadAd(CreateAdRequest());
     }
 
     //Display admob banners for 4 different positions
@@ -543,12 +543,12 @@ public class AdsManager : MonoBehaviour
 
     public void HideAdmobBannerAtBottomLeft()
     {
-        bannerViewLeft.Hide();
+        bannerViewBottomLeft.Hide();
     }
 
     public void HideAdmobBannerAtBottomRight()
     {
-        bannerViewRight.Hide();
+        bannerViewBottomRight.Hide();
     }
     public void DestroyAdmobBannerAtTopLeft()
     {
@@ -562,12 +562,12 @@ public class AdsManager : MonoBehaviour
 
     public void DestroyAdmobBannerAtBottomLeft()
     {
-        bannerViewLeft.Destroy();
+        bannerViewBottomLeft.Destroy();
     }
 
     public void DestroyAdmobBannerAtBottomRight()
     {
-        bannerViewRight.Destroy();
+        bannerViewBottomRight.Destroy();
     }
     //NativeExpress Hide and Destroy
 
